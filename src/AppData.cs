@@ -21,9 +21,9 @@ namespace Socio
 			dbFileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "SocioNET.db");
 
 			//where are the resources and data ?
-            string  exePath = Assembly.GetExecutingAssembly().GetName().CodeBase;
+            string  exePath = new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath;
 			dataPath = Path.GetDirectoryName(exePath);
-			dataPath += @"\data";
+			dataPath = Path.Combine(dataPath, "data");
 			dataURI = "file://" + dataPath.Replace('\\', '/');
 
 			//load current language from config file

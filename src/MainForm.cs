@@ -293,7 +293,7 @@ namespace Socio
 			this.checkRel1Person.Size = (System.Drawing.Size)AppData.GetObject(resources, "checkRel1Person.Size");
 			this.checkRel1Person.Text = AppData.GetString(resources, "checkRel1Person.Text");
 			this.checkRel1Person.Visible = (Boolean)AppData.GetObject(resources, "checkRel1Person.Visible");
-			this.checkRel1Person.CheckStateChanged += new System.EventHandler(this.cbPersonFirst_CheckStateChanged);
+			this.checkRel1Person.CheckedChanged += new System.EventHandler(this.cbPersonFirst_CheckStateChanged);
 			// 
 			// cbRel2
 			// 
@@ -325,7 +325,7 @@ namespace Socio
 			this.checkRel2Person.Size = (System.Drawing.Size)AppData.GetObject(resources, "checkRel2Person.Size");
 			this.checkRel2Person.Text = AppData.GetString(resources, "checkRel2Person.Text");
 			this.checkRel2Person.Visible = (Boolean)AppData.GetObject(resources, "checkRel2Person.Visible");
-			this.checkRel2Person.CheckStateChanged += new System.EventHandler(this.cbPersonSecond_CheckStateChanged);
+			this.checkRel2Person.CheckedChanged += new System.EventHandler(this.cbPersonSecond_CheckStateChanged);
 			// 
 			// pictureBox2
 			// 
@@ -585,7 +585,7 @@ namespace Socio
 		/// <summary>
 		/// Punkt wejścia dla programu.
 		/// </summary>
-		[MTAThread]
+		[STAThread]
 		static void Main() 
 		{
 			Application.Run(new MainForm());

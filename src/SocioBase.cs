@@ -148,21 +148,21 @@ namespace Socio
 				return 0;
 			int pr = 0;
 			if (ei == Aspect.Extraversion)
-				pr += scale.e * 250 / scale.emax;
+				pr += scale.Effort * 250 / scale.emax;
 			else
-				pr += scale.i * 250 / scale.imax;
+				pr += scale.Intellect * 250 / scale.imax;
 			if (sn == Aspect.Sensing)
-				pr += scale.s * 250 / scale.smax; // sensorics
+				pr += scale.Spirit * 250 / scale.smax; // sensorics
 			else
-				pr += scale.n * 250 / scale.nmax; 
+				pr += scale.Nerve * 250 / scale.nmax; 
 			if (tf == Aspect.Thinking)
-				pr += scale.t * 250 / scale.tmax; // logics
+				pr += scale.Tenacity * 250 / scale.tmax; // logics
 			else
-				pr += scale.f * 250 / scale.fmax; 
+				pr += scale.Focus * 250 / scale.fmax; 
 			if (jp == Aspect.Judging)
-				pr += scale.j * 250 / scale.jmax; // judging
+				pr += scale.Judgement * 250 / scale.jmax; // judging
 			else
-				pr += scale.p * 250 / scale.pmax; 
+				pr += scale.Presence * 250 / scale.pmax; 
 			// Dividing the sum, rather than each term, keeps the rounding loss to a single step at
 			// the end.
 			return pr / 10;
