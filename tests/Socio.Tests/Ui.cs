@@ -55,6 +55,7 @@ namespace Socio.Tests
 			File.Delete(DbFile);
 			File.Delete(Path.Combine(Path.GetDirectoryName(typeof(AppData).Assembly.Location), "data", "lang.cfg"));
 			AppData.Initialize();
+			AppData.Persons.Clear();
 			foreach (PersonItem p in people)
 				AppData.addPerson(p);
 		}
@@ -94,12 +95,29 @@ namespace Socio.Tests
 			Expect("MessageBoxForm", f => Buttons(f).First(b => b.Text.Replace("&", "") == button).PerformClick());
 		}
 
+		/// <summary>
+		/// Answers Mono's open or save file dialog with this file.
+		/// </summary>
+		public static void ChooseFile(string path)
+		{
+			Expect("DialogForm", f =>
+			{
+				Find<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("*.")).Text = path;
+				Buttons(f).First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+			});
+		}
+
 		static IEnumerable<Button> Buttons(Control c)
+		{
+			return Find<Button>(c);
+		}
+
+		static IEnumerable<T> Find<T>(Control c) where T : Control
 		{
 			foreach (Control child in c.Controls)
 			{
-				if (child is Button) yield return (Button)child;
-				foreach (Button b in Buttons(child)) yield return b;
+				if (child is T) yield return (T)child;
+				foreach (T b in Find<T>(child)) yield return b;
 			}
 		}
 
