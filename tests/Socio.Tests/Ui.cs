@@ -127,6 +127,7 @@ namespace Socio.Tests
 		public static void Run(Action call)
 		{
 			Seen.Clear();
+			Exception failure = null;
 			DateTime start = DateTime.Now;
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 			timer.Interval = 50;
@@ -140,7 +141,16 @@ namespace Socio.Tests
 					Step step = steps.Dequeue();
 					Seen.Add(top.Text);
 					start = DateTime.Now;
-					step.Act(top);
+					// Run outside the tick, so that a dialog the action opens is answered too.
+					top.BeginInvoke((Action)delegate
+					{
+						try { step.Act(top); }
+						catch (Exception e)
+						{
+							failure = failure ?? e;
+							top.Close();
+						}
+					});
 				}
 				else if ((DateTime.Now - start).TotalSeconds > 10)
 				{
@@ -156,9 +166,24 @@ namespace Socio.Tests
 				timer.Stop();
 				timer.Dispose();
 			}
+			if (failure != null)
+			{
+				steps.Clear();
+				throw new Exception("in a dialog: " + failure.Message, failure);
+			}
 			string left = string.Join(", ", steps.Select(s => s.Form));
 			steps.Clear();
 			Assert.True(left.Length == 0, "dialogs that never opened: " + left + "; seen: " + string.Join(" | ", Seen));
+		}
+
+		/// <summary>
+		/// Pumps events until the condition holds, at most a few seconds.
+		/// </summary>
+		public static void Until(Func<bool> condition)
+		{
+			DateTime end = DateTime.Now.AddSeconds(5);
+			while (!condition() && DateTime.Now < end)
+				Pump(20);
 		}
 
 		/// <summary>
