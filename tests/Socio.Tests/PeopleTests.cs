@@ -198,8 +198,8 @@ namespace Socio.Tests
 			ComboBox two = Ui.Get<ComboBox>(form, "cbRel2");
 			Assert.Equal(16, two.Items.Count);
 			two.SelectedIndex = (int)SocioType.EIE;
-			Assert.Equal("Заказчик (ведущий в отношениях порядка)", Ui.Get<Label>(form, "lRel1Res").Text);
-			Assert.Equal("Подзаказный (ведомый в отношениях порядка)", Ui.Get<Label>(form, "lRel2Res").Text);
+			Assert.Equal("Заказчик", Ui.Get<Label>(form, "lRel1Res").Text);
+			Assert.Equal("Подзаказный", Ui.Get<Label>(form, "lRel2Res").Text);
 			Click("bRelShow");
 			Assert.Equal(0, InfoTab);
 			Ui.Get<TabControl>(form, "tabMain").SelectedIndex = 2;
