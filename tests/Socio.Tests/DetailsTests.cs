@@ -25,11 +25,7 @@ namespace Socio.Tests
 
 		void Open(params PersonItem[] people)
 		{
-			Ui.Fresh(people);
-			form = new MainForm();
-			form.Show();
-			Ui.Get<TabControl>(form, "tabMain").SelectedIndex = 1;
-			Ui.Pump();
+			form = Ui.Start(people);
 			ListView list = Ui.Get<ListView>(form, "listPersons");
 			list.Items[0].Selected = true;
 			Ui.Pump(100);

@@ -12,11 +12,7 @@ namespace Socio.Tests
 
 		void Open(params PersonItem[] people)
 		{
-			Ui.Fresh(people);
-			form = new MainForm();
-			form.Show();
-			Ui.Get<TabControl>(form, "tabMain").SelectedIndex = 1;
-			Ui.Pump();
+			form = Ui.Start(people);
 		}
 
 		public void Dispose()

@@ -30,11 +30,7 @@ namespace Socio.Tests
 
 		static PersonItem TakeTest(bool quick, string poles)
 		{
-			Ui.Fresh(Ui.Person("Иван", SocioType.SEI));
-			MainForm form = new MainForm();
-			form.Show();
-			Ui.Get<TabControl>(form, "tabMain").SelectedIndex = 1;
-			Ui.Pump();
+			MainForm form = Ui.Start(Ui.Person("Иван", SocioType.SEI));
 			Ui.Expect("TestNewPerson", f =>
 			{
 				Ui.Get<TextBox>(f, "tbName").Text = "Иван";

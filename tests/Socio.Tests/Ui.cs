@@ -60,6 +60,19 @@ namespace Socio.Tests
 				AppData.addPerson(p);
 		}
 
+		/// <summary>
+		/// Starts the main window on these people, showing the People tab.
+		/// </summary>
+		public static MainForm Start(params PersonItem[] people)
+		{
+			Fresh(people);
+			MainForm form = new MainForm();
+			form.Show();
+			Get<TabControl>(form, "tabMain").SelectedIndex = 1;
+			Pump();
+			return form;
+		}
+
 		public static PersonItem Person(string name, SocioType type, string category = "")
 		{
 			PersonItem p = new PersonItem();
