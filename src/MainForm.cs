@@ -82,6 +82,8 @@ namespace Socio
 		private string						peopleCategory			= "";
 		private System.Windows.Forms.ToolBarButton toolBarSep2;
 		private System.Windows.Forms.ToolBarButton toolBarHelp;
+		private System.Windows.Forms.ToolBarButton toolBarSep3;
+		private System.Windows.Forms.ToolBarButton toolBarLang;
 		
 #endregion
 
@@ -154,6 +156,8 @@ namespace Socio
 			this.toolBarHelp = new System.Windows.Forms.ToolBarButton();
 			this.toolBarSep2 = new System.Windows.Forms.ToolBarButton();
 			this.toolBarBack = new System.Windows.Forms.ToolBarButton();
+			this.toolBarSep3 = new System.Windows.Forms.ToolBarButton();
+			this.toolBarLang = new System.Windows.Forms.ToolBarButton();
 			this.ilToolbar = new System.Windows.Forms.ImageList();
 			this.tabMain.SuspendLayout();
 			this.tabPagePeople.SuspendLayout();
@@ -354,6 +358,8 @@ namespace Socio
 			this.toolBar.Buttons.Add(this.toolBarHelp);
 			this.toolBar.Buttons.Add(this.toolBarSep2);
 			this.toolBar.Buttons.Add(this.toolBarBack);
+			this.toolBar.Buttons.Add(this.toolBarSep3);
+			this.toolBar.Buttons.Add(this.toolBarLang);
 			this.toolBar.ImageList = this.ilToolbar;
 			this.toolBar.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.toolBar_ButtonClick);
 			// 
@@ -394,6 +400,7 @@ namespace Socio
 			this.toolBarSep2.ImageIndex = (Int32)AppData.GetObject(resources, "toolBarSep2.ImageIndex");
 			this.toolBarSep2.Style = System.Windows.Forms.ToolBarButtonStyle.Separator;
 			this.toolBarSep2.Visible = (Boolean)AppData.GetObject(resources, "toolBarSep2.Visible");
+			this.toolBarSep3.Style = System.Windows.Forms.ToolBarButtonStyle.Separator;
 			// 
 			// toolBarBack
 			// 
@@ -609,6 +616,7 @@ namespace Socio
 			toolBarRels.ImageIndex  = 2;
 			toolBarHelp.ImageIndex  = 3;
 			toolBarBack.ImageIndex  = 4;
+			toolBarLang.ImageIndex  = 5;
 			// przejdz na zakładkę informacyjną
 			tabMain.SelectedIndex = tabMain.TabPages.IndexOf(tabPageInfo);
 			// startowy URL
@@ -664,6 +672,11 @@ namespace Socio
 					break;
                 case (int)MainFormToolbar.Back :
 					GoBack();
+					break;
+				case (int)MainFormToolbar.Language :
+					AppData.Language = (AppData.Language == "ru") ? "en" : "ru";
+					detailsDialog = new DetailsDialog();
+					showStart();
 					break;
 			}
 		}
