@@ -11,7 +11,7 @@ namespace Socio.Tests
 		{
 			MainForm form = Ui.Start();
 			ToolBar bar = Ui.Get<ToolBar>(form, "toolBar");
-			string cfg = Path.Combine(AppData.DataPath, "lang.cfg");
+			string cfg = AppData.getPath("lang.cfg");
 			try
 			{
 				Ui.Call(form, "toolBar_ButtonClick", bar, new ToolBarButtonClickEventArgs(bar.Buttons[8]));

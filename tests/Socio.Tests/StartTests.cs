@@ -9,10 +9,7 @@ namespace Socio.Tests
 		[Fact]
 		public void MainFormOpensOnTheSavedListAndClosingSavesIt()
 		{
-			Ui.Fresh(Ui.Person("Анна", SocioType.SEI));
-			MainForm form = new MainForm();
-			form.Show();
-			Ui.Pump();
+			MainForm form = Ui.Start(Ui.Person("Анна", SocioType.SEI));
 			TabControl tabs = Ui.Get<TabControl>(form, "tabMain");
 			Assert.Equal(new[] { "Инфо", "Люди", "Отношения" }, new[] { tabs.TabPages[0].Text, tabs.TabPages[1].Text, tabs.TabPages[2].Text });
 			ListView list = Ui.Get<ListView>(form, "listPersons");

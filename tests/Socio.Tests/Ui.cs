@@ -105,7 +105,7 @@ namespace Socio.Tests
 		/// </summary>
 		public static void Answer(string button)
 		{
-			Expect("MessageBoxForm", f => Buttons(f).First(b => b.Text.Replace("&", "") == button).PerformClick());
+			Expect("MessageBoxForm", f => Find<Button>(f).First(b => b.Text.Replace("&", "") == button).PerformClick());
 		}
 
 		/// <summary>
@@ -116,13 +116,8 @@ namespace Socio.Tests
 			Expect("DialogForm", f =>
 			{
 				Find<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("*.")).Text = path;
-				Buttons(f).First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+				Find<Button>(f).First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
 			});
-		}
-
-		static IEnumerable<Button> Buttons(Control c)
-		{
-			return Find<Button>(c);
 		}
 
 		static IEnumerable<T> Find<T>(Control c) where T : Control
