@@ -44,7 +44,7 @@ namespace Socio.Tests
 
 		public static string DbFile
 		{
-			get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "SocioNET.db"); }
+			get { return (string)typeof(AppData).GetField("dbFileName", All).GetValue(null); }
 		}
 
 		/// <summary>
@@ -52,7 +52,8 @@ namespace Socio.Tests
 		/// </summary>
 		public static void Fresh(params PersonItem[] people)
 		{
-			File.Delete(DbFile);
+			if (DbFile != null)
+				File.Delete(DbFile);
 			File.Delete(Path.Combine(Path.GetDirectoryName(typeof(AppData).Assembly.Location), "data", "lang.cfg"));
 			AppData.Initialize();
 			AppData.Persons.Clear();
