@@ -69,9 +69,11 @@ namespace Socio
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			// The off-screen bitmap gets the client size at first paint and is reused on later
-			// paints.
-			if(m_bmpOffscreen==null)
+			// paints until that size changes.
+			if(m_bmpOffscreen==null || m_bmpOffscreen.Size!=this.ClientSize)
 			{
+				if(m_bmpOffscreen!=null)
+					m_bmpOffscreen.Dispose();
 				m_bmpOffscreen=new Bitmap(
 					this.ClientSize.Width, 
 					this.ClientSize.Height);
@@ -99,6 +101,7 @@ namespace Socio
 			}
 
 			g.FillRectangle(solidBrush, this.ClientRectangle);
+			solidBrush.Dispose();
 
 			Image localImage;
 			if(this.Enabled)
@@ -139,6 +142,7 @@ namespace Socio
 				// The image's top-left pixel colour is drawn as transparent.
 				imgAttr.SetColorKey(BackgroundImageColor(localImage), BackgroundImageColor(localImage));
 				g.DrawImage(localImage, rect, 0, 0, localImage.Width, localImage.Height, GraphicsUnit.Pixel, imgAttr);
+				imgAttr.Dispose();
 				// Text starts after the image, e.g. 3+16+3 = 22; with no image it starts at 0.
 				textOffset=x+localImage.Width+textSpacing;
 			}
@@ -153,6 +157,7 @@ namespace Socio
 
 				SolidBrush textBrush=new SolidBrush(this.ForeColor);
 				g.DrawString(Text, Font, textBrush, textRect);
+				textBrush.Dispose();
 			}
 
 			if(bPushed)
@@ -161,13 +166,16 @@ namespace Socio
 				// One pixel smaller so the right and bottom edges stay inside the bitmap.
 				borderRect.Width-=1;
 				borderRect.Height-=1;
-				g.DrawRectangle(new Pen(Color.Black), borderRect);
+				Pen pen=new Pen(Color.Black);
+				g.DrawRectangle(pen, borderRect);
+				pen.Dispose();
 			}
 
 
 
 			// Copying the finished bitmap in one call avoids visible flicker.
 			e.Graphics.DrawImage(m_bmpOffscreen,0,0);
+			g.Dispose();
 
 			base.OnPaint (e);
 		}
@@ -182,20 +190,22 @@ namespace Socio
 
 		private Color BackgroundImageColor(Image image)
 		{
-			Bitmap bmp=new Bitmap(image);
-			return bmp.GetPixel(0, 0);
+			using(Bitmap bmp=new Bitmap(image))
+				return bmp.GetPixel(0, 0);
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			bPushed=true;
 			this.Invalidate();
+			base.OnMouseDown(e);
 		}
 
 		protected override void OnMouseUp(MouseEventArgs e)
 		{
 			bPushed=false;
 			this.Invalidate();
+			base.OnMouseUp(e);
 		}
 
 		protected override void OnEnabledChanged(EventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -87,6 +88,29 @@ namespace Socio.Tests
 			Select("Анна", "Борис");
 			Assert.False(Ui.Get<Control>(form, "bPeopleDetails").Enabled);
 			Assert.True(Ui.Get<Control>(form, "bPeopleDelete").Enabled);
+		}
+
+		[Fact]
+		public void AToolbarButtonPassesOnItsMouseEventsAndPaintsItsNewSizeWhole()
+		{
+			Open();
+			Control add = Ui.Get<Control>(form, "bPeopleAdd");
+			int events = 0;
+			add.MouseDown += delegate { events++; };
+			add.MouseUp += delegate { events++; };
+			Ui.Call(add, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+			Ui.Call(add, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+			Assert.Equal(2, events);
+			Bitmap shot = new Bitmap(60, add.Height);
+			Action paint = () =>
+			{
+				using (Graphics g = Graphics.FromImage(shot))
+					Ui.Call(add, "OnPaint", new PaintEventArgs(g, add.ClientRectangle));
+			};
+			paint();
+			add.Width = 60;
+			paint();
+			Assert.Equal(add.Parent.BackColor.ToArgb(), shot.GetPixel(55, add.Height / 2).ToArgb());
 		}
 
 		[Fact]
