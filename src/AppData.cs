@@ -167,9 +167,10 @@ namespace Socio
 		{
 			if(File.Exists(dbFileName))
 			{
-				BinaryReader reader = new BinaryReader(File.Open(dbFileName, FileMode.Open));
+				BinaryReader reader = null;
 				try
 				{
+					reader = new BinaryReader(File.OpenRead(dbFileName));
 					persons.Clear();
 					// An empty file yields an empty list rather than an error.
 					if(reader.PeekChar() != -1)
@@ -189,13 +190,17 @@ namespace Socio
 				catch(SystemException e)
 				{
 					// On any read failure the whole list is cleared, so partial data is never
-					// kept.
+					// kept; a file that opened but could not be read is first copied aside, as the
+					// next save overwrites it.
 					persons.Clear();
+					if(reader != null)
+						File.Copy(dbFileName, dbFileName + ".bak", true);
 					MessageBox.Show(String.Format("{0}: {1} - {2}", dbFileName, e.GetType(), e.Message), GetTextString("FileReadError"));
 				}
 				finally
 				{
-					reader.Close();
+					if(reader != null)
+						reader.Close();
 				}
 			}
 		}
@@ -204,9 +209,10 @@ namespace Socio
 		{
 			// FileMode.Create truncates the old file first. Layout is the count, then each person
 			// in list order.
-			BinaryWriter	writer = new BinaryWriter(File.Open(dbFileName, FileMode.Create));
+			BinaryWriter	writer = null;
 			try
 			{
+				writer = new BinaryWriter(File.Open(dbFileName, FileMode.Create));
 				int count = persons.Count;
 				writer.Write(count);
 				for(int i=0; i<count; i++)
@@ -221,7 +227,8 @@ namespace Socio
 			}
 			finally
 			{
-				writer.Close();
+				if(writer != null)
+					writer.Close();
 			}
 		}
 

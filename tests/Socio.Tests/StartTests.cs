@@ -53,11 +53,23 @@ namespace Socio.Tests
 		{
 			Ui.Fresh(Ui.Person("Анна", SocioType.SEI), Ui.Person("Борис", SocioType.LIE));
 			byte[] whole = File.ReadAllBytes(Ui.DbFile);
-			File.WriteAllBytes(Ui.DbFile, new byte[] { whole[0], whole[1], whole[2], whole[3], whole[4], whole[5], whole[6] });
+			byte[] damaged = { whole[0], whole[1], whole[2], whole[3], whole[4], whole[5], whole[6] };
+			File.WriteAllBytes(Ui.DbFile, damaged);
 			Ui.Answer("OK");
 			Ui.Run(AppData.loadPersons);
 			Assert.Equal("Ошибка чтения файла", Ui.Seen[0]);
 			Assert.Equal(0, AppData.PersonsCount);
+			AppData.savePersons();
+			Assert.Equal(damaged, File.ReadAllBytes(Ui.DbFile + ".bak"));
+		}
+
+		[Fact]
+		public void ADatabaseFileThatAnotherProgramReadsStillLoads()
+		{
+			Ui.Fresh(Ui.Person("Анна", SocioType.SEI));
+			using (new FileStream(Ui.DbFile, FileMode.Open, FileAccess.Read, FileShare.Read))
+				Ui.Run(AppData.loadPersons);
+			Assert.Equal(1, AppData.PersonsCount);
 		}
 	}
 }
