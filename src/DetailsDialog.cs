@@ -569,9 +569,9 @@ namespace Socio
 				return;
 			}
 			// Both sides grow out from the parent's middle. For example, with a parent width of
-			// 100 (half = 50), v1 = 3 of 6 and v2 = 2 of 4, Left is parent.Left + 25 and Width is
+			// 100 (half = 50), v1 = 3 of 6 and v2 = 2 of 4, Left is 25 and Width is
 			// 25 + 25 = 50. Multiplying before dividing keeps integer precision.
-			panel.Left = parent.Left + half - half * v1 / v1max;
+			panel.Left = half - half * v1 / v1max;
 			panel.Width = half * v1 / v1max + half * v2 / v2max;
 		}
 
