@@ -1112,13 +1112,13 @@ namespace Socio
 		/// </summary>
 		private void menuPeople_Popup(object sender, System.EventArgs e)
 		{
-			// Each of these items acts on the selection, so all of them follow whether anything is
-			// selected.
+			// Each of these items but Add acts on the selection, so those follow whether anything
+			// is selected.
 			bool selected = listPersons.SelectedIndices.Count > 0;
 			menuPeopleDetails.Enabled = selected;
 			menuPeopleType.Enabled    = selected;
 			menuPeopleRels.Enabled    = selected;
-			menuPeopleAdd.Enabled     = selected;
+			menuPeopleAdd.Enabled     = true;
 			menuPeopleModify.Enabled  = selected;
 			menuPeopleDelete.Enabled  = selected;
 			menuPeopleExport.Enabled  = selected;
@@ -1144,7 +1144,10 @@ namespace Socio
 					// zapytaj czy wymienić istniejącą osobę
 					if (DialogResult.OK != MessageBox.Show(AppData.GetTextString("ReplacePersonM"), AppData.GetTextString("ReplacePersonH"), 
 						MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
+					{
+						se.Dispose();
 						return;
+					}
 					// usun osobę
 					AppData.removePerson(idx);
 				}
@@ -1248,7 +1251,7 @@ namespace Socio
 				}
 				// read file
 				bool refreshList = false;
-				BinaryReader reader = new BinaryReader(File.Open(ofd.FileName, FileMode.Open));
+				BinaryReader reader = new BinaryReader(File.OpenRead(ofd.FileName));
 				try
 				{
 					// The file starts with an Int32 count followed by that many person records,
