@@ -58,6 +58,8 @@ namespace Socio
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
+			if( disposing )
+				inputPanel.Dispose();
 			base.Dispose( disposing );
 		}
 
