@@ -140,7 +140,8 @@ namespace Socio
 
 				System.Drawing.Imaging.ImageAttributes imgAttr = new System.Drawing.Imaging.ImageAttributes();
 				// The image's top-left pixel colour is drawn as transparent.
-				imgAttr.SetColorKey(BackgroundImageColor(localImage), BackgroundImageColor(localImage));
+				Color colorKey=BackgroundImageColor(localImage);
+				imgAttr.SetColorKey(colorKey, colorKey);
 				g.DrawImage(localImage, rect, 0, 0, localImage.Width, localImage.Height, GraphicsUnit.Pixel, imgAttr);
 				imgAttr.Dispose();
 				// Text starts after the image, e.g. 3+16+3 = 22; with no image it starts at 0.
