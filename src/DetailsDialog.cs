@@ -488,10 +488,10 @@ namespace Socio
 
 			if (!Person.TestRes.isNull())
 			{
-				setScale(panelEI, panel1, Person.TestRes.Effort, Person.TestRes.Intellect, Person.TestRes.emax, Person.TestRes.imax);
-				setScale(panelSN, panel1, Person.TestRes.Spirit, Person.TestRes.Nerve, Person.TestRes.smax, Person.TestRes.nmax);
-				setScale(panelTF, panel1, Person.TestRes.Tenacity, Person.TestRes.Focus, Person.TestRes.tmax, Person.TestRes.fmax);
-				setScale(panelJP, panel1, Person.TestRes.Judgement, Person.TestRes.Presence, Person.TestRes.jmax, Person.TestRes.pmax);
+				setScale(panelEI, panel1, Person.TestRes.e, Person.TestRes.i, Person.TestRes.emax, Person.TestRes.imax);
+				setScale(panelSN, panel1, Person.TestRes.s, Person.TestRes.n, Person.TestRes.smax, Person.TestRes.nmax);
+				setScale(panelTF, panel1, Person.TestRes.t, Person.TestRes.f, Person.TestRes.tmax, Person.TestRes.fmax);
+				setScale(panelJP, panel1, Person.TestRes.j, Person.TestRes.p, Person.TestRes.jmax, Person.TestRes.pmax);
 				panelScales.Visible = true;
 
 				int[] typesRates = new int[16];

@@ -3,14 +3,14 @@ namespace Socio
 	public class ResultScale
 	{
 		// class fields
-		public int Effort;
-		public int Intellect;
-		public int Spirit;
-		public int Nerve;
-		public int Tenacity;
-		public int Focus;
-		public int Judgement;
-		public int Presence;
+		public int e;
+		public int i;
+		public int s;
+		public int n;
+		public int t;
+		public int f;
+		public int j;
+		public int p;
 		public int emax;
 		public int imax;
 		public int smax;
@@ -32,14 +32,14 @@ namespace Socio
 		/// </summary>
 		public ResultScale( ResultScale b )
 		{
-			Effort = b.Effort;   Intellect = b.Intellect;   Spirit = b.Spirit;   Nerve = b.Nerve;   Tenacity = b.Tenacity;   Focus = b.Focus;   Judgement = b.Judgement;   Presence = b.Presence;
+			e = b.e;   i = b.i;   s = b.s;   n = b.n;   t = b.t;   f = b.f;   j = b.j;   p = b.p;
 			emax= b.emax;        imax= b.imax;        smax= b.smax;       nmax= b.nmax;        tmax= b.tmax;    fmax= b.fmax;    jmax= b.jmax;     pmax= b.pmax;
 			quickTest = b.quickTest;
 		}         // copy constructor
 		// class methods      
 
 		//is Null?
-		public bool	isNull()	{	return (Effort==0&&Intellect==0&&Spirit==0&&Nerve==0&&Tenacity==0&&Focus==0&&Judgement==0&&Presence==0);	}
+		public bool	isNull()	{	return (e==0&&i==0&&s==0&&n==0&&t==0&&f==0&&j==0&&p==0);	}
 		/// <summary>
 		/// True if any single maximum is zero, whereas isNull needs all eight scores to be zero.
 		/// </summary>
@@ -47,7 +47,7 @@ namespace Socio
 
 		public void reset()
 		{
-			Effort = Intellect = Spirit = Nerve = Tenacity = Focus = Judgement = Presence = 0;
+			e = i = s = n = t = f = j = p = 0;
 			emax = imax = smax = nmax = tmax = fmax = jmax = pmax = 0;
 			quickTest=false;
 		}
@@ -59,14 +59,14 @@ namespace Socio
 		/// </summary>
 		public void Load( System.IO.BinaryReader reader )
 		{
-			Effort = reader.ReadInt32();
-			Intellect = reader.ReadInt32();
-			Spirit = reader.ReadInt32();
-			Nerve = reader.ReadInt32();
-			Tenacity = reader.ReadInt32();
-			Focus = reader.ReadInt32();
-			Judgement = reader.ReadInt32();
-			Presence = reader.ReadInt32();
+			e = reader.ReadInt32();
+			i = reader.ReadInt32();
+			s = reader.ReadInt32();
+			n = reader.ReadInt32();
+			t = reader.ReadInt32();
+			f = reader.ReadInt32();
+			j = reader.ReadInt32();
+			p = reader.ReadInt32();
  
 			emax = reader.ReadInt32();
 			imax = reader.ReadInt32();
@@ -86,14 +86,14 @@ namespace Socio
 		/// </summary>
 		public void Save( System.IO.BinaryWriter writer )
 		{
-			writer.Write( Effort );
-			writer.Write( Intellect );
-			writer.Write( Spirit );
-			writer.Write( Nerve );
-			writer.Write( Tenacity );
-			writer.Write( Focus );
-			writer.Write( Judgement );
-			writer.Write( Presence );
+			writer.Write( e );
+			writer.Write( i );
+			writer.Write( s );
+			writer.Write( n );
+			writer.Write( t );
+			writer.Write( f );
+			writer.Write( j );
+			writer.Write( p );
  
 			writer.Write( emax );
 			writer.Write( imax );

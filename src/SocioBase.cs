@@ -148,21 +148,21 @@ namespace Socio
 				return 0;
 			int pr = 0;
 			if (ei == Aspect.Extraversion)
-				pr += scale.Effort * 250 / scale.emax;
+				pr += scale.e * 250 / scale.emax;
 			else
-				pr += scale.Intellect * 250 / scale.imax;
+				pr += scale.i * 250 / scale.imax;
 			if (sn == Aspect.Sensing)
-				pr += scale.Spirit * 250 / scale.smax; // sensorics
+				pr += scale.s * 250 / scale.smax; // sensorics
 			else
-				pr += scale.Nerve * 250 / scale.nmax; 
+				pr += scale.n * 250 / scale.nmax; 
 			if (tf == Aspect.Thinking)
-				pr += scale.Tenacity * 250 / scale.tmax; // logics
+				pr += scale.t * 250 / scale.tmax; // logics
 			else
-				pr += scale.Focus * 250 / scale.fmax; 
+				pr += scale.f * 250 / scale.fmax; 
 			if (jp == Aspect.Judging)
-				pr += scale.Judgement * 250 / scale.jmax; // judging
+				pr += scale.j * 250 / scale.jmax; // judging
 			else
-				pr += scale.Presence * 250 / scale.pmax; 
+				pr += scale.p * 250 / scale.pmax; 
 			// Dividing the sum, rather than each term, keeps the rounding loss to a single step at
 			// the end.
 			return pr / 10;

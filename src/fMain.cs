@@ -494,14 +494,14 @@ namespace Socio
 
 			switch(values[0])
 			{
-				case "e": results.Effort += difference; break;
-				case "i": results.Intellect += difference; break;
-				case "s": results.Spirit += difference; break;
-				case "n": results.Nerve += difference; break;
-				case "t": results.Tenacity += difference; break;
-				case "f": results.Focus += difference; break;
-				case "j": results.Judgement += difference; break;
-				case "p": results.Presence += difference; break;
+				case "e": results.e += difference; break;
+				case "i": results.i += difference; break;
+				case "s": results.s += difference; break;
+				case "n": results.n += difference; break;
+				case "t": results.t += difference; break;
+				case "f": results.f += difference; break;
+				case "j": results.j += difference; break;
+				case "p": results.p += difference; break;
 			}
 		}
 		#endregion

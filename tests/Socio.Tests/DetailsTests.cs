@@ -16,10 +16,10 @@ namespace Socio.Tests
 		{
 			PersonItem p = Ui.Person(name, SocioType.SEE);
 			ResultScale r = p.TestRes;
-			r.Effort = 3; r.emax = 3; r.imax = 3;
-			r.Spirit = 2; r.smax = 2; r.nmax = 2;
-			r.Tenacity = 1; r.Focus = 1; r.tmax = 2; r.fmax = 2;
-			r.Judgement = 1; r.Presence = 1; r.jmax = 2; r.pmax = 2;
+			r.e = 3; r.emax = 3; r.imax = 3;
+			r.s = 2; r.smax = 2; r.nmax = 2;
+			r.t = 1; r.f = 1; r.tmax = 2; r.fmax = 2;
+			r.j = 1; r.p = 1; r.jmax = 2; r.pmax = 2;
 			return p;
 		}
 
@@ -151,8 +151,8 @@ namespace Socio.Tests
 		{
 			PersonItem p = Ui.Person("Вера", SocioType.ILE);
 			ResultScale r = p.TestRes;
-			r.Effort = 3; r.emax = 3; r.imax = 3;
-			r.Spirit = r.Nerve = r.Tenacity = r.Focus = r.Judgement = r.Presence = 1;
+			r.e = 3; r.emax = 3; r.imax = 3;
+			r.s = r.n = r.t = r.f = r.j = r.p = 1;
 			r.smax = r.nmax = r.tmax = r.fmax = r.jmax = r.pmax = 2;
 			Open(p);
 			Details(f =>

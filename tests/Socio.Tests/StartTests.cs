@@ -28,7 +28,7 @@ namespace Socio.Tests
 			PersonItem p = Ui.Person("Борис", SocioType.LIE, "работа");
 			p.Precision = 87;
 			p.Notes = "заметка";
-			p.TestRes.Effort = 3;
+			p.TestRes.e = 3;
 			p.TestRes.pmax = 4;
 			p.TestRes.quickTest = true;
 			AppData.addPerson(p);
@@ -36,7 +36,7 @@ namespace Socio.Tests
 			PersonItem q = AppData.Person(0);
 			Assert.NotSame(p, q);
 			Assert.Equal(new object[] { "Борис", SocioType.LIE, 87, "работа", "заметка", 3, 4, true, p.Date.ToString() },
-				new object[] { q.Name, q.Type, q.Precision, q.Category, q.Notes, q.TestRes.Effort, q.TestRes.pmax, q.TestRes.quickTest, q.Date.ToString() });
+				new object[] { q.Name, q.Type, q.Precision, q.Category, q.Notes, q.TestRes.e, q.TestRes.pmax, q.TestRes.quickTest, q.Date.ToString() });
 		}
 
 		[Fact]

@@ -63,7 +63,7 @@ namespace Socio.Tests
 		{
 			PersonItem p = TakeTest(false, "ensp");
 			Assert.Equal(new object[] { "Иван", "друзья", SocioType.SEE, 100 }, new object[] { p.Name, p.Category, p.Type, p.Precision });
-			Assert.Equal(new[] { 3, 0, 2, 0, 0, 2, 0, 2 }, new[] { p.TestRes.Effort, p.TestRes.Intellect, p.TestRes.Spirit, p.TestRes.Nerve, p.TestRes.Tenacity, p.TestRes.Focus, p.TestRes.Judgement, p.TestRes.Presence });
+			Assert.Equal(new[] { 3, 0, 2, 0, 0, 2, 0, 2 }, new[] { p.TestRes.e, p.TestRes.i, p.TestRes.s, p.TestRes.n, p.TestRes.t, p.TestRes.f, p.TestRes.j, p.TestRes.p });
 		}
 
 		[Fact]
@@ -138,7 +138,7 @@ namespace Socio.Tests
 			}
 			Ui.Call(f, "calculateResults");
 			ResultScale r = f.Results;
-			Assert.Equal(new[] { 2, 1, 2, 0 }, new[] { r.Effort, r.Intellect, r.Spirit, r.Nerve });
+			Assert.Equal(new[] { 2, 1, 2, 0 }, new[] { r.e, r.i, r.s, r.n });
 			// e 2 of 3, s 2 of 2, f 2 of 2, p 2 of 2: (166 + 250 + 250 + 250) / 10
 			Assert.Equal(91, SocioBase.TypeProximity(r, SocioType.SEE));
 			Assert.Equal(SocioType.SEE, SocioBase.Type(r));
