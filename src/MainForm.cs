@@ -297,7 +297,7 @@ namespace Socio
 			this.checkRel1Person.Size = (System.Drawing.Size)AppData.GetObject(resources, "checkRel1Person.Size");
 			this.checkRel1Person.Text = AppData.GetString(resources, "checkRel1Person.Text");
 			this.checkRel1Person.Visible = (Boolean)AppData.GetObject(resources, "checkRel1Person.Visible");
-			this.checkRel1Person.CheckedChanged += new System.EventHandler(this.cbPersonFirst_CheckStateChanged);
+			this.checkRel1Person.CheckedChanged += new System.EventHandler(this.checkRel1Person_CheckedChanged);
 			// 
 			// cbRel2
 			// 
@@ -329,7 +329,7 @@ namespace Socio
 			this.checkRel2Person.Size = (System.Drawing.Size)AppData.GetObject(resources, "checkRel2Person.Size");
 			this.checkRel2Person.Text = AppData.GetString(resources, "checkRel2Person.Text");
 			this.checkRel2Person.Visible = (Boolean)AppData.GetObject(resources, "checkRel2Person.Visible");
-			this.checkRel2Person.CheckedChanged += new System.EventHandler(this.cbPersonSecond_CheckStateChanged);
+			this.checkRel2Person.CheckedChanged += new System.EventHandler(this.checkRel2Person_CheckedChanged);
 			// 
 			// pictureBox2
 			// 
@@ -1496,7 +1496,7 @@ namespace Socio
 			setSelectedPersonName(selectedName);
 			// włącz/wyłącz odpowiednie przyciski
 			updatePeopleButtons();
-			// With no people, unchecking the boxes makes their CheckStateChanged handlers refill
+			// With no people, unchecking the boxes makes their CheckedChanged handlers refill
 			// the combos with types.
 			if (AppData.PersonsCount == 0)
 			{
@@ -1517,17 +1517,17 @@ namespace Socio
 		}
 
 		/// <summary>
-		/// Obsługa zdarzenia SelectedIndexChanged dla cbPersonFirst.
+		/// Obsługa zdarzenia CheckedChanged dla checkRel1Person.
 		/// </summary>
-		private void cbPersonFirst_CheckStateChanged(object sender, System.EventArgs e)
+		private void checkRel1Person_CheckedChanged(object sender, System.EventArgs e)
 		{
 			fillRelationsCombo(cbRel1, checkRel1Person.Checked);
 		}
 
 		/// <summary>
-		/// Obsługa zdarzenia SelectedIndexChanged dla cbPersonSecond.
+		/// Obsługa zdarzenia CheckedChanged dla checkRel2Person.
 		/// </summary>
-		private void cbPersonSecond_CheckStateChanged(object sender, System.EventArgs e)
+		private void checkRel2Person_CheckedChanged(object sender, System.EventArgs e)
 		{
 			fillRelationsCombo(cbRel2, checkRel2Person.Checked);
 		}
