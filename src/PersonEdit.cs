@@ -229,9 +229,9 @@ namespace Socio
 			this.Menu = this.mainMenuPE;
 			this.Text = AppData.GetString(resources, "$this.Text");
 			this.Visible = ((bool)(AppData.GetObject(resources, "$this.Visible")));
-			this.Closing += new System.ComponentModel.CancelEventHandler(this.TestedPersonEdit_Closing);
-			this.Load += new System.EventHandler(this.TestedPersonEdit_Load);
-			this.Closed += new System.EventHandler(this.TestedPersonEdit_Closed);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.PersonEdit_Closing);
+			this.Load += new System.EventHandler(this.PersonEdit_Load);
+			this.Closed += new System.EventHandler(this.PersonEdit_Closed);
 
 		}
         private void InitializeAdditionalComponents()
@@ -246,7 +246,7 @@ namespace Socio
 			bOk.Enabled=(tbName.Text.Length>0);
 		}
 
-		private void TestedPersonEdit_Closed(object sender, System.EventArgs e)
+		private void PersonEdit_Closed(object sender, System.EventArgs e)
 		{
 			if(DialogResult==DialogResult.OK)
 			{
@@ -265,7 +265,7 @@ namespace Socio
             dialogResult = DialogResult;
 		}
 
-		private void TestedPersonEdit_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		private void PersonEdit_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			if(DialogResult==DialogResult.OK)
 			{
@@ -282,7 +282,7 @@ namespace Socio
 			DialogResult=DialogResult.OK;
 		}
 
-        private void TestedPersonEdit_Load(object sender, System.EventArgs e)
+        private void PersonEdit_Load(object sender, System.EventArgs e)
 		{
             // Lists are filled before any index is selected.
             AppData.fillCategoriesCombo(cbCategory);
