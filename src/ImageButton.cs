@@ -152,8 +152,7 @@ namespace Socio
 			{
 				SizeF sizeF=g.MeasureString(Text, Font);
 
-				Rectangle ClientRect=this.ClientRectangle;
-				int y=(ClientRect.Height-(int)sizeF.Height)/2;
+				int y=(this.ClientRectangle.Height-(int)sizeF.Height)/2;
 				Rectangle textRect=new Rectangle(textOffset, y, this.ClientRectangle.Width, this.ClientRectangle.Height);
 
 				SolidBrush textBrush=new SolidBrush(this.ForeColor);

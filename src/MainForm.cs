@@ -875,7 +875,7 @@ namespace Socio
 		{
 			// Returns the name in the first column, or null when nothing is selected.
 			if (listPersons.SelectedIndices.Count > 0)
-				return ((ListViewItem)listPersons.Items[listPersons.SelectedIndices[0]]).SubItems[0].Text;
+				return listPersons.Items[listPersons.SelectedIndices[0]].SubItems[0].Text;
 			else
 				return null;
 		}
@@ -1310,7 +1310,7 @@ namespace Socio
 			sfd.FilterIndex = 1;
 			// ustaw default file name
 			if (listPersons.SelectedIndices.Count > 0)
-				sfd.FileName = ((ListViewItem)listPersons.Items[listPersons.SelectedIndices[0]]).SubItems[0].Text;
+				sfd.FileName = listPersons.Items[listPersons.SelectedIndices[0]].SubItems[0].Text;
 			// show dialog
 			DialogResult res = sfd.ShowDialog();
 			if (res == DialogResult.OK)
