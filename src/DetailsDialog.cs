@@ -505,7 +505,7 @@ namespace Socio
 				// Row i of listTypes must stay typesList[i], because changeToSelType and
 				// showSelType index typesList by the selected row.
 				typesList.Clear();
-				int j, ndy, rate;
+				int j, best, rate;
 				ProbableType pt;
 				for (j = 0; j < typesRates.Length; j++)
 				{
@@ -513,25 +513,25 @@ namespace Socio
 					// and on a tie the lower type index wins because the test is strict. A taken
 					// entry is set to -1 so it is skipped later. Negative rates are never listed,
 					// and the loop stops early once none are left.
-					ndy = -1;
+					best = -1;
 					rate = -1;
 					for (i = 0; i < typesRates.Length; i++)
 					{
 						if (typesRates[i] >= 0 && typesRates[i] > rate)
 						{
-							ndy = i;
+							best = i;
 							rate = typesRates[i];
 						}
 					}
-					if (ndy == -1)
+					if (best == -1)
 					{
 						break;
 					}
 					pt = new ProbableType();
-					pt.type = (SocioType)ndy;
-					pt.rate = typesRates[ndy];
+					pt.type = (SocioType)best;
+					pt.rate = typesRates[best];
 					typesList.Add(pt);
-					typesRates[ndy] = -1;
+					typesRates[best] = -1;
 				}
 
 				string[] subitems = new string[2];
