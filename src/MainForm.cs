@@ -675,6 +675,7 @@ namespace Socio
 					break;
 				case (int)MainFormToolbar.Language :
 					AppData.Language = (AppData.Language == "ru") ? "en" : "ru";
+					detailsDialog.Dispose();
 					detailsDialog = new DetailsDialog();
 					showStart();
 					break;
